@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Tekla.Structures;
 using Tekla.Structures.Model;
 using Tekla.Structures.Geometry3d;
 
