@@ -76,7 +76,7 @@ namespace ExportImport.Tests
         }
 
         /// <summary>
-        /// A file dialog is cancelled, as a person who closes it would.
+        /// Answers a dialog other than a message box; without it the dialog is cancelled.
         /// </summary>
         public Action<Form> OnDialog;
 
@@ -90,9 +90,11 @@ namespace ExportImport.Tests
                 else if (open == Form)
                     continue;
                 else if (OnDialog != null)
+                {
                     OnDialog(open);
+                    continue;
+                }
                 open.DialogResult = DialogResult.Cancel;
-                open.Close();
             }
         }
 
