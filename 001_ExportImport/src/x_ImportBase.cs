@@ -523,7 +523,7 @@ namespace ExportImport
                 case "WELD_FINISH_MACHINE": return BaseWeld.WeldFinishEnum.WELD_FINISH_MACHINE;
                 case "WELD_FINISH_CHIP": return BaseWeld.WeldFinishEnum.WELD_FINISH_CHIP;
                 case "WELD_FINISH_FINISHED_WELD": return BaseWeld.WeldFinishEnum.WELD_FINISH_FINISHED_WELD;
-                case "WELS_FINISH_SMOOTH_TRANSITION": return BaseWeld.WeldFinishEnum.WELD_FINISH_SMOOTH_TRANSITION;
+                case "WELD_FINISH_SMOOTH_TRANSITION": return BaseWeld.WeldFinishEnum.WELD_FINISH_SMOOTH_TRANSITION;
             }
             return BaseWeld.WeldFinishEnum.WELD_FINISH_NONE;
         }
@@ -593,7 +593,7 @@ namespace ExportImport
                 case "WELD_PROCESS_GMAW": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_GMAW;
                 case "WELD_PROCESS_FCAW": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_FCAW;
                 case "WELD_PROCESS_ESW": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_ESW;
-                case "WELD_ELECTRODE_CLASSIFICATION_35": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_EGW;
+                case "WELD_PROCESS_EGW": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_EGW;
             }
             return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_NONE;
         }
