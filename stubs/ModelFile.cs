@@ -1,7 +1,7 @@
 // Stand-in for the Tekla Structures Open API: the open model's objects in one plain XML file in the
 // model folder, which a person can read and write by hand. Each object is an element named by its
 // class with its ID; a simple property is an attribute, any other a child element named by the
-// property, with Type where its class is not the property's; list items are elements named by
+// property, with Kind where its class is not the property's; list items are elements named by
 // their class; an object that is in the model is referred to by Ref="ID".
 using System;
 using System.Collections;
@@ -108,7 +108,7 @@ namespace Tekla.Structures.Model
             else
             {
                 if (value.GetType() != declared)
-                    xml.WriteAttributeString("Type", value.GetType().Name);
+                    xml.WriteAttributeString("Kind", value.GetType().Name);
                 WriteContent(xml, value, session);
             }
             xml.WriteEndElement();
@@ -126,8 +126,8 @@ namespace Tekla.Structures.Model
                 links.Add(() => assign(session.Objects[id]));
                 return;
             }
-            if (element.HasAttribute("Type"))
-                type = Types[element.GetAttribute("Type")];
+            if (element.HasAttribute("Kind"))
+                type = Types[element.GetAttribute("Kind")];
             if (IsSimple(type))
             {
                 assign(Parse(element.InnerText, type));
