@@ -23,9 +23,7 @@ namespace Tekla.Structures.Model
         public enum WeldFinishEnum
         {
             WELD_FINISH_NONE, WELD_FINISH_GRIND, WELD_FINISH_MACHINE, WELD_FINISH_CHIP,
-            WELD_FINISH_FINISHED_WELD, WELD_FINISH_SMOOTH_TRANSITION,
-            // The names that 002_ExportImport's copy of x_ImportBase uses.
-            WELD_FWELD_FINISH_NONEINISH_CHIP, WELS_FINISH_SMOOTH_TRANSITION
+            WELD_FINISH_FINISHED_WELD, WELD_FINISH_SMOOTH_TRANSITION
         }
         public enum WeldPlacementTypeEnum { PLACEMENT_AUTO, PLACEMENT_MAIN, PLACEMENT_SECONDARY }
         public enum WeldPreparationTypeEnum { PREPARATION_NONE, PREPARATION_AUTO, PREPARATION_MAIN, PREPARATION_SECONDARY }

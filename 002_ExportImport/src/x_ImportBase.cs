@@ -463,13 +463,13 @@ namespace ExportImport
         {
             switch (val)
             {
-                default: return BaseWeld.WeldFinishEnum.WELD_FWELD_FINISH_NONEINISH_CHIP;
+                default: return BaseWeld.WeldFinishEnum.WELD_FINISH_NONE;
                 case "WELD_FINISH_CHIP": return BaseWeld.WeldFinishEnum.WELD_FINISH_CHIP;
                 case "WELD_FINISH_FINISHED_WELD": return BaseWeld.WeldFinishEnum.WELD_FINISH_FINISHED_WELD;
                 case "WELD_FINISH_GRIND": return BaseWeld.WeldFinishEnum.WELD_FINISH_GRIND;
                 case "WELD_FINISH_MACHINE": return BaseWeld.WeldFinishEnum.WELD_FINISH_MACHINE;
-                case "WELD_FWELD_FINISH_NONEINISH_CHIP": return BaseWeld.WeldFinishEnum.WELD_FWELD_FINISH_NONEINISH_CHIP;
-                case "WELS_FINISH_SMOOTH_TRANSITION": return BaseWeld.WeldFinishEnum.WELS_FINISH_SMOOTH_TRANSITION;
+                case "WELD_FWELD_FINISH_NONEINISH_CHIP": return BaseWeld.WeldFinishEnum.WELD_FINISH_NONE;
+                case "WELD_FINISH_SMOOTH_TRANSITION": return BaseWeld.WeldFinishEnum.WELD_FINISH_SMOOTH_TRANSITION;
             }
         }
 
@@ -526,16 +526,12 @@ namespace ExportImport
             }
         }
 
-        /// <summary>
-        /// The first case matches a name different from the value it returns, so saved text must
-        /// use that exact name to get EGW.
-        /// </summary>
         static BaseWeld.WeldProcessTypeEnum WeldProcessType(string val)
         {
             switch (val)
             {
                 default: return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_NONE;
-                case "WELD_ELECTRODE_CLASSIFICATION_35": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_EGW;
+                case "WELD_PROCESS_EGW": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_EGW;
                 case "WELD_PROCESS_ESW": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_ESW;
                 case "WELD_PROCESS_FCAW": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_FCAW;
                 case "WELD_PROCESS_GMAW": return BaseWeld.WeldProcessTypeEnum.WELD_PROCESS_GMAW;
