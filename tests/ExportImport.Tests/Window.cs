@@ -60,12 +60,12 @@ namespace ExportImport.Tests
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 20 };
             closer.Tick += delegate { CloseDialogs(); };
             closer.Start();
-            MethodInfo onClick = Get<Control>(control) is LinkLabel
-                ? typeof(LinkLabel).GetMethod("OnLinkClicked", Private)
-                : typeof(Control).GetMethod("OnClick", Private);
-            object args = Get<Control>(control) is LinkLabel
-                ? new LinkLabelLinkClickedEventArgs(Get<LinkLabel>(control).Links[0]) : EventArgs.Empty;
-            onClick.Invoke(Get<Control>(control), new object[] { args });
+            Control target = Get<Control>(control);
+            LinkLabel link = target as LinkLabel;
+            if (link != null)
+                typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            else
+                typeof(Control).GetMethod("OnClick", Private).Invoke(target, new object[] { EventArgs.Empty });
             BackgroundWorker worker = Get<BackgroundWorker>("backgroundWorker1");
             while (worker.IsBusy)
             {
