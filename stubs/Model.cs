@@ -133,7 +133,7 @@ namespace Tekla.Structures.Model
     }
 
     /// <summary>
-    /// The open model: its folder, its objects by ID and the current work plane.
+    /// The open model: its folder, its objects by ID, its phases by number and the current work plane.
     /// </summary>
     internal class Session
     {
@@ -141,6 +141,7 @@ namespace Tekla.Structures.Model
 
         public string Folder;
         public SortedDictionary<int, ModelObject> Objects = new SortedDictionary<int, ModelObject>();
+        public Dictionary<int, Phase> Phases = new Dictionary<int, Phase>();
         public TransformationPlane WorkPlane = new TransformationPlane();
         public int LastId;
 

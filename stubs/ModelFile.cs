@@ -52,6 +52,8 @@ namespace Tekla.Structures.Model
                 ModelObject modelObject = (ModelObject)Activator.CreateInstance(Types[element.Name]);
                 Fill(element, modelObject, session, links);
                 session.Objects.Add(modelObject.Identifier.ID, modelObject);
+                if (modelObject.Phase != null)
+                    session.Phases[modelObject.Phase.PhaseNumber] = modelObject.Phase;
                 session.LastId = Math.Max(session.LastId, modelObject.Identifier.ID);
             }
             foreach (Action link in links)

@@ -81,8 +81,29 @@ namespace Tekla.Structures.Model
         public int PhaseNumber { get; set; }
         public string PhaseComment { get; set; } = "";
 
+        /// <summary>
+        /// Adds the phase to the open model, which holds one phase per number.
+        /// </summary>
         public bool Insert()
         {
+            Session session = Session.Open();
+            if (session == null || session.Phases.ContainsKey(PhaseNumber))
+                return false;
+            session.Phases.Add(PhaseNumber, this);
+            return true;
+        }
+
+        /// <summary>
+        /// Reads the name and comment of the open model's phase with this number.
+        /// </summary>
+        public bool Select()
+        {
+            Session session = Session.Open();
+            Phase stored;
+            if (session == null || !session.Phases.TryGetValue(PhaseNumber, out stored))
+                return false;
+            PhaseName = stored.PhaseName;
+            PhaseComment = stored.PhaseComment;
             return true;
         }
     }

@@ -318,9 +318,9 @@ namespace ExportImport
             phase.PhaseName = dictionary["Phase.Name"];
             phase.PhaseNumber = Convert.ToInt32(dictionary["Phase.Number"]);
             phase.PhaseComment = dictionary["Phase.Comment"];
-            // The phase is assigned only after it has been inserted into the model. If the insert
-            // fails, the object keeps its current phase.
-            if (phase.Insert() == true)
+            // The model's phase with this number is used, as objects share their phases; one the
+            // model lacks is inserted first. If the insert fails, the object keeps its current phase.
+            if (phase.Select() || phase.Insert())
                 modObj.SetPhase(phase);          
         }
 

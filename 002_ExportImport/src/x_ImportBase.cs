@@ -280,9 +280,9 @@ namespace ExportImport
             phase.PhaseName = dictionary["Phase.Name"];
             phase.PhaseNumber = Convert.ToInt32(dictionary["Phase.Number"]);
             phase.PhaseComment = dictionary["Phase.Comment"];
-            // The phase is assigned only after it has been inserted into the model, because an
-            // uninserted phase has no model identity to link to.
-            if (phase.Insert()) modObj.SetPhase(phase);
+            // The phase is assigned only once the model holds it, because an uninserted phase has
+            // no model identity to link to; objects share a phase, so an existing one is selected.
+            if (phase.Select() || phase.Insert()) modObj.SetPhase(phase);
         }
 
         public static void UserAttributes(ModelObject modObj, Dictionary<string, string> dictionary)
