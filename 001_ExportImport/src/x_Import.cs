@@ -314,9 +314,12 @@ namespace ExportImport
                 booleanPart.Father = x_ImportBase.GetModelObject(idv, model, IDmatch);
 
                 // Without a father the boolean is not inserted, and returning null keeps it out of
-                // IDmatch; the temporary part is not deleted here.
+                // IDmatch; the temporary part is deleted first.
                 if (booleanPart.Father == null)
+                {
+                    p.Delete();
                     return null;
+                }
 
                 x_ImportBase.Phase(booleanPart, dictionary);
 

@@ -302,6 +302,7 @@ namespace ExportImport
 				boolPart.Father = x_ImportBase.GetModelObject(strId, model, IDmatch);
 				if (boolPart.Father == null)
 				{
+					part.Delete();
 					return null;
 				}
 				x_ImportBase.Phase(boolPart, dictionary);
