@@ -348,9 +348,8 @@ namespace ExportImport
                     // "UserDefinedAttributes.MY-s-NOTE" sets the attribute "MY NOTE". Only the
                     // second dot segment is used, so any text after a further dot is lost.
                     uda = uda.Replace("-s-", " ");
-                    // Each call overwrites modified, so Modify below depends on the outcome of the
-                    // last matching entry only.
-                    modified = modObj.SetUserProperty(uda, dictionary[entry.Key]);
+                    // Modify below runs once any matching entry has been set.
+                    modified |= modObj.SetUserProperty(uda, dictionary[entry.Key]);
                 }
             }
             // Modify is called once after all values are set, not once per attribute.

@@ -297,10 +297,10 @@ namespace ExportImport
                 // used as the property name. A key with no dot and no text before it would leave
                 // names empty, so every key in the dictionary must contain some text.
                 string[] names = item.Key.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-                if (names[0] == "UserDefinedAttributes") mod = modObj.SetUserProperty(names[1], dictionary[item.Key]);
+                if (names[0] == "UserDefinedAttributes") mod |= modObj.SetUserProperty(names[1], dictionary[item.Key]);
             }
-            // Modify is called only when mod is true, so a failed SetUserProperty does not trigger
-            // a save.
+            // Modify is called only when some SetUserProperty succeeded, so a run with no attribute
+            // set does not trigger a save.
             if (mod) modObj.Modify();
         }
 
