@@ -367,13 +367,14 @@ namespace ExportImport
                 switch (xml.NodeType)
                 {
                     case XmlNodeType.Element:
-                        // odstupuje se o uroven nize
+                        // odstupuje se o uroven nize; an empty element has no end tag, so it adds
+                        // no level
+                        bool isEmpty = xml.IsEmptyElement;
+                        string element = path != "" ? path + "." + xml.Name : xml.Name;
                         if (xml.HasAttributes)
                             SetAttributes(dict, path, xml);
-                        else if (path != "")
-                            path = path + "." + xml.Name;
-                        else
-                            path = xml.Name;
+                        if (!isEmpty)
+                            path = element;
                         break;
 
                     case XmlNodeType.Text:

@@ -174,6 +174,15 @@ namespace ExportImport.Tests
         }
 
         [Fact]
+        public void ElementsWithEndTagsReadAsEmptyOnes()
+        {
+            Window window = ImportInto(Window.NewFolder(), Write(File.Replace("Offset=\"1\" />", "Offset=\"1\"></Plane>")), true);
+
+            Assert.Equal(new[] { "Done." }, window.Messages);
+            Assert.Equal("BACK", ((Beam)ModelObjects()[0]).Position.Rotation.ToString());
+        }
+
+        [Fact]
         public void ImportChecksTheModelAndTheFile()
         {
             string file = Write(File);
