@@ -87,6 +87,8 @@ namespace ExportImport
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                f_message += e.Error.Message;
             if (f_message != "")
             {
                 MessageBox.Show(f_message);

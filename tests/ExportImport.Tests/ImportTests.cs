@@ -190,6 +190,7 @@ namespace ExportImport.Tests
                 ImportInto(null, file, true).Messages);
             string folder = Window.NewFolder();
             Assert.Equal(new[] { "File doesn't exist." }, ImportInto(folder, file + ".missing", true).Messages);
+            Assert.NotEqual("Done.", Assert.Single(ImportInto(folder, Write("<Model>"), true).Messages));
             Assert.Empty(ModelObjects());
         }
     }
