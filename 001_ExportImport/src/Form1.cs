@@ -32,6 +32,10 @@ namespace ExportImport
         /// this field rather than the control.
         /// </summary>
         private bool f_importUDA;
+        /// <summary>
+        /// File box text copied on the UI thread before the worker starts, for the same reason.
+        /// </summary>
+        private string f_fileName;
 
         public Form1()
         {
@@ -50,16 +54,15 @@ namespace ExportImport
         {
             if (textBox1.Text != "")
                 openFileDialog1.InitialDirectory = Path.GetDirectoryName(textBox1.Text);
-            
-            // The dialog result is ignored, so cancelling still copies the dialog's current file
-            // name into the text box.
-            openFileDialog1.ShowDialog(this);
-            textBox1.Text = openFileDialog1.FileName;  
+
+            if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
+                textBox1.Text = openFileDialog1.FileName;  
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
             f_model = new Model();
+            f_fileName = textBox1.Text;
             if (!f_model.GetConnectionStatus())
                 MessageBox.Show(this, "Version Tekla and versions this app doesn't match.\nChoose Export-Import the same version like a running Tekla");
             else if (!backgroundWorker1.IsBusy)
@@ -103,8 +106,9 @@ namespace ExportImport
         private void button1_Click(object sender, EventArgs e)
         {
             f_model = new Model();
-            // Read here because the worker thread must not touch the checkbox.
+            // Read here because the worker thread must not touch the checkbox or the file box.
             f_importUDA = checkBox_ImportUDA.Checked;
+            f_fileName = textBox1.Text;
 
             if (!f_model.GetConnectionStatus())
                 MessageBox.Show(this, "Version Tekla and versions this app doesn't match.\nChoose Export-Import the same version like a running Tekla");
@@ -129,7 +133,7 @@ namespace ExportImport
         private void Export()
         {
             double currProgress = 0;        
-            XmlTextWriter xml = new XmlTextWriter(textBox1.Text, Encoding.UTF8);
+            XmlTextWriter xml = new XmlTextWriter(f_fileName, Encoding.UTF8);
             xml.Formatting = Formatting.Indented;
             
             xml.WriteStartDocument();
@@ -174,7 +178,7 @@ namespace ExportImport
                 catch (Exception ex)
                 {
                     // A failing object is reported and skipped; the export goes on with the rest.
-                    MessageBox.Show(this,ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
                 currProgres += toProgress;
                 // Truncation to int can leave the bar slightly short of the range end.
@@ -204,7 +208,7 @@ namespace ExportImport
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(this, ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
 
                 currProgres += toProgress;
@@ -236,7 +240,7 @@ namespace ExportImport
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(this, ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
                 currProgres += toProgress;
                 backgroundWorker1.ReportProgress((int)currProgres);
@@ -253,18 +257,17 @@ namespace ExportImport
             XmlDocument xmlD = new XmlDocument();
             // No resolver, so external entities or DTDs referenced by the file are not fetched.
             xmlD.XmlResolver = null;
-            xmlD.Load(textBox1.Text);
+            xmlD.Load(f_fileName);
             // The whole file is loaded once only to count Object elements for progress; the actual
             // import streams it again below.
             double numOfObj = xmlD.DocumentElement.SelectNodes("Object").Count;
-            // With no Object elements this divides by zero and gives infinity; the int cast of
-            // that reported value is undefined in range and may hit the maximum check.
-            double toProgress = f_maxProgres / numOfObj;      
+            // With no Object elements the bar does not move.
+            double toProgress = numOfObj > 0 ? f_maxProgres / numOfObj : 0;      
             double currProgress = 0;
 
             XmlReaderSettings readerSetting = new XmlReaderSettings();
             readerSetting.IgnoreWhitespace = true;
-            XmlReader xmlReader = XmlReader.Create(this.textBox1.Text,readerSetting);
+            XmlReader xmlReader = XmlReader.Create(f_fileName,readerSetting);
         
             // Advances the reader past the CoordinateSystem element, so the loop below starts
             // after it.
