@@ -260,7 +260,7 @@ namespace ExportImport
             xmlD.Load(f_fileName);
             // The whole file is loaded once only to count Object elements for progress; the actual
             // import streams it again below.
-            double numOfObj = xmlD.DocumentElement.SelectNodes("Object").Count;
+            double numOfObj = xmlD.DocumentElement.SelectNodes(x_Names.Object).Count;
             // With no Object elements the bar does not move.
             double toProgress = numOfObj > 0 ? f_maxProgres / numOfObj : 0;      
             double currProgress = 0;
@@ -286,7 +286,7 @@ namespace ExportImport
             
             while (xmlReader.Read())
             {
-                if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "Object")
+                if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == x_Names.Object)
                 {
                     Dictionary<string, string> dict = GetOneBlock(xmlReader);
                     try
@@ -390,7 +390,7 @@ namespace ExportImport
 
                     case XmlNodeType.EndElement:
                         // konec
-                        if (xml.Name == "Object")
+                        if (xml.Name == x_Names.Object)
                             return dict;
 
                         // o uroven vyssi

@@ -13,7 +13,7 @@ namespace ExportImport
         /// </summary>
         public static void WriteBolt(BoltGroup bolt, XmlTextWriter xml)
         {
-            xml.WriteStartElement("Object");
+            xml.WriteStartElement(x_Names.Object);
             x_ExportBase.WriteHeadLineAttributes(bolt, xml);
             WriteConnectedParts(bolt, xml);
             WriteAttributes(bolt, xml);

@@ -13,7 +13,7 @@ namespace ExportImport
         /// </summary>
         public static void WriteWeld(BaseWeld weld, XmlTextWriter xml)
         {
-            xml.WriteStartElement("Object");
+            xml.WriteStartElement(x_Names.Object);
             x_ExportBase.WriteHeadLineAttributes(weld, xml);
             WriteConnectedParts(weld, xml);
             WriteLineAttr(weld, xml);
