@@ -47,8 +47,6 @@ namespace ExportImport
             position.RotationOffset = x_Utils.ToDouble(dictionary["Position.Rotation.Offset"]);
             position.Depth = PositionDepth(dictionary["Position.Depth.Place"]);
             position.DepthOffset = x_Utils.ToDouble(dictionary["Position.Depth.Offset"]);
-
-            return;
         }
 
         /// <summary>
@@ -336,18 +334,18 @@ namespace ExportImport
             bool modified = false;
             foreach (var entry in dictionary)
             {
-                // A key with no text before or between its dots leaves strong[0] missing, and one
-                // with no second segment leaves strong[1] missing. Either case throws
+                // A key with no text before or between its dots leaves keyParts[0] missing, and one
+                // with no second segment leaves keyParts[1] missing. Either case throws
                 // IndexOutOfRangeException.
-                string[] strong = entry.Key.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] keyParts = entry.Key.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
 
-                if (strong[0] == "UserDefinedAttributes")
+                if (keyParts[0] == "UserDefinedAttributes")
                 {
-                    string uda = strong[1];
-                    // "-s-" inside the stored name stands for a space. Example:
+                    string uda = keyParts[1];
+                    // x_Names.Space ("-s-") inside the stored name stands for a space. Example:
                     // "UserDefinedAttributes.MY-s-NOTE" sets the attribute "MY NOTE". Only the
                     // second dot segment is used, so any text after a further dot is lost.
-                    uda = uda.Replace("-s-", " ");
+                    uda = uda.Replace(x_Names.Space, " ");
                     // Modify below runs once any matching entry has been set.
                     modified |= modObj.SetUserProperty(uda, dictionary[entry.Key]);
                 }
