@@ -101,12 +101,10 @@ namespace ExportImport
 			PolyBeam pbeam = new PolyBeam();
 			x_ImportBase.Numbering(pbeam, dictionary);
 			x_ImportBase.AttributesPart(pbeam, dictionary);
-			List<ContourPoint> CPointLi = new List<ContourPoint>();
-			CPointLi = x_ImportBase.Contour(dictionary);
-			foreach (ContourPoint cp in CPointLi)
+			List<ContourPoint> contourPoints = x_ImportBase.Contour(dictionary);
+			foreach (ContourPoint cp in contourPoints)
 			{
-				ContourPoint cpoint = cp;
-				pbeam.Contour.AddContourPoint(cpoint);
+				pbeam.Contour.AddContourPoint(cp);
 			}
 			x_ImportBase.Position(pbeam.Position, dictionary);
 			x_ImportBase.DeformingData(pbeam, dictionary);
@@ -258,8 +256,8 @@ namespace ExportImport
 
 		/// <summary>
 		/// Builds the operative part as an ordinary part, creates the boolean from it on the mapped
-		/// parent and deletes the temporary part. Returns null if the parent is not found, which
-		/// leaves the temporary part in the model.
+		/// parent and deletes the temporary part. Returns null if the parent is not found, after
+		/// deleting the temporary part as well.
 		/// </summary>
 		private static ModelObject InsertBooleanPart(Model model, Dictionary<string, string> dictionary, Dictionary<int, int> IDmatch)
 		{
@@ -311,23 +309,19 @@ namespace ExportImport
 				// needed.
 				part.Delete();
 
-				{
-					// Overwrites the numbering, name, class and material imported for the
-					// operative part.
-					boolPart.OperativePart.PartNumber.Prefix = "0";
-					boolPart.OperativePart.PartNumber.StartNumber = 0;
-					boolPart.OperativePart.AssemblyNumber.Prefix = "";
-					boolPart.OperativePart.AssemblyNumber.StartNumber = 0;
-					boolPart.OperativePart.Name = "CUTPART";
-					boolPart.OperativePart.Finish = "";
-					boolPart.OperativePart.Class = "999999";
-					boolPart.Modify();
-				}
+				// Overwrites the numbering, name, class and material imported for the
+				// operative part.
+				boolPart.OperativePart.PartNumber.Prefix = "0";
+				boolPart.OperativePart.PartNumber.StartNumber = 0;
+				boolPart.OperativePart.AssemblyNumber.Prefix = "";
+				boolPart.OperativePart.AssemblyNumber.StartNumber = 0;
+				boolPart.OperativePart.Name = "CUTPART";
+				boolPart.OperativePart.Finish = "";
+				boolPart.OperativePart.Class = "999999";
+				boolPart.Modify();
 
-				{
-					boolPart.OperativePart.Material.MaterialString = "ANTIMATERIAL";
-					boolPart.Modify();
-				}
+				boolPart.OperativePart.Material.MaterialString = "ANTIMATERIAL";
+				boolPart.Modify();
 			}
 
 			return boolPart;
@@ -358,13 +352,11 @@ namespace ExportImport
 
 			foreach (string str in xStrings)
 			{
-				double val = x_Utils.ToDouble(str);
-				obj.AddBoltDistX(val);
+				obj.AddBoltDistX(x_Utils.ToDouble(str));
 			}
 			foreach (string str in yStrings)
 			{
-				double val = x_Utils.ToDouble(str);
-				obj.AddBoltDistY(val);
+				obj.AddBoltDistY(x_Utils.ToDouble(str));
 			}
 
 			obj.Insert();
@@ -382,13 +374,11 @@ namespace ExportImport
 
 			foreach (string str in xStrings)
 			{
-				double val = x_Utils.ToDouble(str);
-				obj.AddBoltDistX(val);
+				obj.AddBoltDistX(x_Utils.ToDouble(str));
 			}
 			foreach (string str in yStrings)
 			{
-				double val = x_Utils.ToDouble(str);
-				obj.AddBoltDistY(val);
+				obj.AddBoltDistY(x_Utils.ToDouble(str));
 			}
 
 			obj.Insert();
@@ -498,13 +488,11 @@ namespace ExportImport
             x_ImportBase.Phase(obj, dictionary);
             x_ImportBase.InsertionTwoPoints(obj.StartPoint, obj.EndPoint, dictionary);
 
-			List<ContourPoint> CPointLi = new List<ContourPoint>();
-			CPointLi = x_ImportBase.Contour(dictionary);
+			List<ContourPoint> contourPoints = x_ImportBase.Contour(dictionary);
 			Contour cont = new Contour();
-			foreach (ContourPoint cp in CPointLi)
+			foreach (ContourPoint cp in contourPoints)
 			{
-				ContourPoint cpoint = cp;
-				cont.AddContourPoint(cpoint);
+				cont.AddContourPoint(cp);
 			}
 			obj.Polygon = cont;
 
