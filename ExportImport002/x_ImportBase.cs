@@ -212,14 +212,14 @@ namespace ExportImport
             // second is the part to be bolted, and every later one goes into OtherPartsToBolt. For
             // example, "12 40 41" links the new IDs for 12 and 40 as the two main parts and adds
             // the one for 41 as an extra part.
-            string[] rows = dictionary["ConnectedParts"].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (rows.Length != 0) bolt.PartToBoltTo = GetModelObject(rows[0], model, IDmatch) as Part;
-            if (rows.Length > 1) bolt.PartToBeBolted = GetModelObject(rows[1], model, IDmatch) as Part;
+            string[] parts = dictionary["ConnectedParts"].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != 0) bolt.PartToBoltTo = GetModelObject(parts[0], model, IDmatch) as Part;
+            if (parts.Length > 1) bolt.PartToBeBolted = GetModelObject(parts[1], model, IDmatch) as Part;
             // Entries from index 2 on are added even when GetModelObject returns null for them, so
             // the list can hold nulls for IDs with no match.
-            for (int x = 2; x < rows.Length; x++)
+            for (int x = 2; x < parts.Length; x++)
             {
-                bolt.OtherPartsToBolt.Add(GetModelObject(rows[x], model, IDmatch) as Part);
+                bolt.OtherPartsToBolt.Add(GetModelObject(parts[x], model, IDmatch) as Part);
             }
         }
 
@@ -227,9 +227,9 @@ namespace ExportImport
         {
             // Uses the same ConnectedParts layout as bolts: the first ID is the main part and the
             // second is the secondary part. IDs after the second are ignored for welds.
-            string[] rows = dictionary["ConnectedParts"].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (rows.Length != 0) weld.MainObject = GetModelObject(rows[0], model, IDmatch) as Part;
-            if (rows.Length > 1) weld.SecondaryObject = GetModelObject(rows[1], model, IDmatch) as Part;
+            string[] parts = dictionary["ConnectedParts"].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != 0) weld.MainObject = GetModelObject(parts[0], model, IDmatch) as Part;
+            if (parts.Length > 1) weld.SecondaryObject = GetModelObject(parts[1], model, IDmatch) as Part;
 
             weld.PrefixAboveLine = dictionary["AboveLine.Prefix"];
             weld.SizeAbove = x_Utils.ToDouble(dictionary["AboveLine.Size"]);
